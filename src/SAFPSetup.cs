@@ -1,5 +1,6 @@
 using System;
 using System.Management;
+using System.Runtime.InteropServices;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using Mellaria.SAF.VB6Helper;
@@ -36,6 +37,15 @@ namespace Mellaria.SAF.Crystal
             {
             }
             return result;
+        }
+
+        private static void FillDEVMODE(IntPtr hDevMode)
+        {
+            // GetHdevmode hands over a copy of the DEVMODE in global memory, which is freed here.
+            IntPtr pDevMode = Win32.GlobalLock(hDevMode);
+            PDEVMODE = (Win32.DEVMODE)Marshal.PtrToStructure(pDevMode, typeof(Win32.DEVMODE));
+            Win32.GlobalUnlock(hDevMode);
+            Win32.GlobalFree(hDevMode);
         }
 
         public static bool GetDEVNames(string PrinterName, ref string DeviceName, ref string DriverName, ref string PortName)
