@@ -55,17 +55,21 @@ namespace Mellaria.SAF.Crystal
             // the backslash as the escape character; reversing the order would double the
             // backslash added before each quote.
             Query = "SELECT * from Win32_Printer WHERE Name = '" + Strings.Replace(Strings.Replace(PrinterName, "\\", "\\\\", 1, -1, CompareMethod.Text), "'", "\\'", 1, -1, CompareMethod.Text) + "'";
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(Query);
-            ManagementObjectCollection searchResults;
-            searchResults = searcher.Get();
-            // Only the first matching printer is read; if none matches, the three ref arguments
-            // keep the values they came in with.
-            foreach (ManagementObject item in searchResults)
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(Query))
+            using (ManagementObjectCollection searchResults = searcher.Get())
             {
-                PortName = Conversions.ToString(item.Properties["PortName"].Value);
-                DriverName = Conversions.ToString(item.Properties["DriverName"].Value);
-                DeviceName = Conversions.ToString(item.Properties["Name"].Value);
-                break;
+                // Only the first matching printer is read; if none matches, the three ref arguments
+                // keep the values they came in with.
+                foreach (ManagementObject item in searchResults)
+                {
+                    using (item)
+                    {
+                        PortName = Conversions.ToString(item.Properties["PortName"].Value);
+                        DriverName = Conversions.ToString(item.Properties["DriverName"].Value);
+                        DeviceName = Conversions.ToString(item.Properties["Name"].Value);
+                    }
+                    break;
+                }
             }
             // The result is always false, even when a printer was found.
             return false;

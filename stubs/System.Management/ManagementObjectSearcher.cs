@@ -8,7 +8,7 @@ using System.Text.RegularExpressions;
 
 namespace System.Management
 {
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         private static readonly Regex QueryForm = new Regex(@"^SELECT \* FROM (\w+) WHERE (\w+) = '((?:[^'\\]|\\.)*)'$", RegexOptions.IgnoreCase);
 
@@ -50,15 +50,27 @@ namespace System.Management
             }
             return results;
         }
+
+        // Nothing to release: the stand-in holds no WMI handles.
+        public void Dispose()
+        {
+        }
     }
 
-    public class ManagementObjectCollection : List<ManagementObject>
+    public class ManagementObjectCollection : List<ManagementObject>, IDisposable
     {
+        public void Dispose()
+        {
+        }
     }
 
-    public class ManagementObject
+    public class ManagementObject : IDisposable
     {
         public PropertyDataCollection Properties { get; } = new PropertyDataCollection();
+
+        public void Dispose()
+        {
+        }
     }
 
     public class PropertyDataCollection : Dictionary<string, PropertyData>
